@@ -39,5 +39,29 @@ namespace SMEVService
 			_logger = logger;
 			_smevConfig = smevConfig;
 		}
+
+		public Task StartAsync(CancellationToken cancellationToken)
+		{
+			starter = new Starter(_smevConfig.CurrentValue);
+			_executingTask = starter.StartAsync(_stoppingCts.Token);
+			if (_executingTask.IsCompleted)
+				return _executingTask;
+			_logger.LogInformation("Сервер СМЭВ запущен");
+			return Task.CompletedTask;
+		}
+
+		public async Task StopAsync(CancellationToken cancellationToken)
+		{
+			if (_executingTask == null)
+				return;
+			_stoppingCts.Cancel();
+			await Task.WhenAny(_executingTask, Task.Delay(Timeout.Infinite, cancellationToken));
+			_logger.LogInformation("Сервер СМЭВ остановлен");
+		}
+
+		public void Dispose()
+		{
+			_stoppingCts.Cancel();
+		}
 	}
 }

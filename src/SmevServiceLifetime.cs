@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Hosting.WindowsServices;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
 
 namespace SMEVService
 {
@@ -18,8 +19,9 @@ namespace SMEVService
 		public SmevServiceLifetime(IHostEnvironment environment,
 			IHostApplicationLifetime applicationLifetime,
 			ILoggerFactory loggerFactory,
+			IOptions<HostOptions> optionsAccessor,
 			IHostedService service) :
-			base(environment, applicationLifetime, loggerFactory)
+			base(environment, applicationLifetime, loggerFactory, optionsAccessor)
 		{
 			_service = service;
 		}
